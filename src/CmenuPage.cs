@@ -1,0 +1,71 @@
+using System;
+
+namespace PririNia
+{
+    using System;
+    using System.Text.RegularExpressions;
+    using PririNia.Presentation.View.Custom;
+    using Xamarin.Forms;
+
+    /// <summary>
+    /// Side menu page; a web view reports message counts and detects logout.
+    /// </summary>
+    public class CmenuPage : ViewmenuPage
+    {
+
+        public CmenuPage()
+        {
+            {
+                // Set when navigation to a logout URL starts; the pop and user disconnect run on
+                // the following Navigated event.
+                bool logoutUser = false;
+                recupDonneeWeb.Navigated += async (sender, e) =>
+                {
+                    if (logoutUser)
+                    {
+                        await App.Database.userDeconnect();
+                        await App.navigationPage.PopAsync(true);
+                    }
+
+                };
+                recupDonneeWeb.Navigating += (sender, e) =>
+                {
+                    string htmlWebView = e.Url.ToString();
+                    if (e.Url.ToString().Contains("action=logout") && !logoutUser)
+                    {
+                        logoutUser = true;
+                    }
+                    // Expects "msgurl=" followed by at least four "&"-separated values: message
+                    // url, message count, notification count, profile url. Fewer values throw
+                    // IndexOutOfRange.
+                    if (htmlWebView.Contains("msgurl="))
+                    {
+                        var urlData = htmlWebView;
+                        var urlData1 = new string[9];
+                        urlData1 = Regex.Split(urlData, "msgurl=");
+                        urlData1 = Regex.Split(urlData1[1], "&");
+                        ControllerPage.mainPage.urlmsg = urlData1[0];
+                        ControllerPage.mainPage.nbrmsg = urlData1[1];
+                        ControllerPage.mainPage.nbrnotif = urlData1[2];
+                        ControllerPage.mainPage.urlProfil = urlData1[3];
+                    }
+
+                };
+            }
+            GC.Collect();
+        }
+
+        protected override void OnAppearing()
+        {
+            // A missing or malformed image URL leaves the previous picture unchanged.
+            try
+            {
+                imageProfil.Source = ImageSource.FromUri(new Uri(App.userloginInfo.img));
+            }
+            catch
+            {
+
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace PririNia
+{
+    public class CtrlAccueilPage : ViewAccueilPage
+    {
+        public CtrlAccueilPage()
+        {
+            
+
+        }
+    }
+}

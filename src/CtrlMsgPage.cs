@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace PririNia
+{
+	public class CtrlMsgPage : VMsgPage
+	{
+		public CtrlMsgPage ()
+		{
+		}
+	}
+}

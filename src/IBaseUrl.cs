@@ -1,0 +1,7 @@
+namespace PririNia
+{
+    public interface IBaseUrl
+    {
+        string Get();
+    }
+}

@@ -1,0 +1,7 @@
+namespace PririNia
+{
+    public interface IFileHelper
+    {
+        string GetLocalFilePath(string filename);
+    }
+}

@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+namespace PririNia
+{
+    /// <summary>
+    /// ListView subclass with no settings of its own.
+    /// </summary>
+    public class ListViewSousmenue : ListView
+    {
+        public ListViewSousmenue()
+        {
+        }
+    }
+}

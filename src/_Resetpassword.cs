@@ -1,0 +1,10 @@
+namespace PririNia
+{
+    /// <summary>
+    /// Password reset request payload.
+    /// </summary>
+    public class _Resetpassword
+    {
+        public string adresse_email { get; set; }
+    }
+}
