@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PririNia.model;
 using Newtonsoft.Json;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

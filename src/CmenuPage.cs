@@ -4,7 +4,6 @@ namespace PririNia
 {
     using System;
     using System.Text.RegularExpressions;
-    using PririNia.Presentation.View.Custom;
     using Xamarin.Forms;
 
     /// <summary>

@@ -78,7 +78,7 @@ namespace PririNia
             {
                if (result.Status == PayPalStatus.Error)
                     {
-                    await this.DisplayAlert("PririNia", Constants.MsgSucceAbonnement, "Ok");
+                    await this.DisplayAlert("PririNia", Constants.MsgErrorAbonnement, "Ok");
                }
                    else
                    {

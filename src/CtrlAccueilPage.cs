@@ -2,7 +2,7 @@ using Xamarin.Forms;
 
 namespace PririNia
 {
-    public class CtrlAccueilPage : ViewAccueilPage
+    public class CtrlAccueilPage : VAccueilPage
     {
         public CtrlAccueilPage()
         {

@@ -1,3 +1,4 @@
+using System;
 using PririNia.Presentation.View.LoadPage;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -44,7 +44,7 @@ namespace PririNia
             // changes between openings.
             detaillePageArt = new CtrlDetaillePageArticle();
             articlesSa = new ArticlesSa();
-            langueAPP = new _Langue();
+            langueAPP = new _Langue { Id = 1 };
 
             // affiche la page de details
             IsPresented = false;
@@ -229,9 +229,8 @@ namespace PririNia
             // simply does not open and nothing is shown to the user.
             try
             {
-                detaillePageArt.modelArt = model;
-                // Overwrites url on the passed model, so the same _Article shown twice is wrapped
-                // by UrlCoashArticle twice and gets "?mob" appended again.
+                // A copy, so the list's _Article keeps its own url when it is opened again.
+                detaillePageArt.modelArt = new _Article { title = model.title, url = model.url };
                 detaillePageArt.modelArt.url = UrlManager.UrlCoashArticle(detaillePageArt.modelArt.url) + "?mob"; 
 
                 //  affichier la page en pop up modal
@@ -262,6 +261,10 @@ namespace PririNia
             // Refreshes the message id each time the page appears, since it can change while the
             // user is logged in.
             urlmsg= App.userloginInfo.message_id;
+            iduser = App.userloginInfo.id;
+            nom = App.userloginInfo.nom;
+            prenom = App.userloginInfo.prenom;
+            email = App.userloginInfo.email;
 
             GC.Collect();
         }

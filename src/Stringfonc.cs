@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using System.Text.RegularExpressions;
 using System.Net;
 using Newtonsoft.Json;
-using PririNia.model; 
 namespace PririNia
 {
     public static class Stringfonc

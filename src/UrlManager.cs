@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using System.IO;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using PririNia.model;
 namespace PririNia
 {
     public static class UrlManager

@@ -95,7 +95,7 @@ namespace PririNia
 				Orientation = StackOrientation.Vertical,
 				Children =
 				{
-					this.labelTitre = new Label
+					(this.labelTitre = new Label
 					{
 						Margin = new Thickness(0, 0, 0, 0),
 						Text = "",
@@ -105,15 +105,15 @@ namespace PririNia
 						HorizontalTextAlignment = TextAlignment.Center,
 						HorizontalOptions = LayoutOptions.CenterAndExpand,
 						VerticalOptions = LayoutOptions.Start,
-					},
-					this.descriptionNotif = new Label
+					}),
+					(this.descriptionNotif = new Label
 					{
 						TextColor = codeColeur.darkGray,
 						FontSize = 14,
 						HorizontalTextAlignment = TextAlignment.Center,
 						VerticalOptions = LayoutOptions.Start,
 						Margin = new Thickness(5, 5, 5, 5)
-					},
+					}),
 					viewBtnAjouter(),
 				}
 			};
