@@ -38,20 +38,13 @@ namespace PayPal.Forms.Abstractions
 {
     public enum PayPalStatus { Cancelled, Error, Successful }
 
-    public enum PaymentIntent { Sale, Authorize, Order }
+    public enum PaymentIntent { Order }
 
     public class PayPalItem
     {
         public PayPalItem(string name, decimal price, string currency)
         {
-            Name = name;
-            Price = price;
-            Currency = currency;
         }
-
-        public string Name { get; }
-        public decimal Price { get; }
-        public string Currency { get; }
     }
 
     public class ShippingAddress
