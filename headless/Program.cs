@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Threading;
 using FormsHost;
 using Xamarin.Forms;
@@ -21,9 +20,9 @@ namespace PririNia.Headless
         /// <summary>Starts the host (once) and a new App as its main page, as the phone's head does.</summary>
         public static App Start()
         {
-            Host.Start(360, 640, Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "PririNia", "store"));
             App.screenWidth = 360;
             App.screenHeight = 640;
+            Host.Start(App.screenWidth, App.screenHeight, new FileHelper().GetLocalFilePath("store"));
             var portal = Environment.GetEnvironmentVariable("PRIRINIA_PORTAL");
             if (!string.IsNullOrEmpty(portal))
                 UrlManager.baseUrl = portal;

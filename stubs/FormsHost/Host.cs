@@ -61,7 +61,7 @@ namespace FormsHost
             int quiet = 0;
             while (DateTime.UtcNow < end)
             {
-                quiet = ui.IsIdle && timers == 0 && loads == 0 && !Ticking ? quiet + 1 : 0;
+                quiet = ui.IsIdle && timers == 0 && loads == 0 && HostTicker.Running == 0 ? quiet + 1 : 0;
                 if (quiet == 3)
                     return true;
                 Thread.Sleep(15);
@@ -105,8 +105,6 @@ namespace FormsHost
             }, null));
             timer.Change(interval, Timeout.InfiniteTimeSpan);
         }
-
-        static bool Ticking => HostTicker.Running > 0;
 
         /// <summary>The one UI thread: a queue of work with a SynchronizationContext, so awaits come back to it.</summary>
         sealed class UiThread : SynchronizationContext

@@ -18,8 +18,8 @@ namespace FormsHost
         static List<Page> shown = new List<Page>();
         static readonly List<AlertArguments> alerts = new List<AlertArguments>();
         static readonly Queue<bool> answers = new Queue<bool>();
-        static readonly HashSet<WebView> webViews = new HashSet<WebView>();
         static readonly HashSet<ListView> listViews = new HashSet<ListView>();
+        // The watched web views, each with the number of its latest load.
         static readonly Dictionary<WebView, int> loadVersions = new Dictionary<WebView, int>();
         static int loads;
         static bool raising;
@@ -140,7 +140,7 @@ namespace FormsHost
 
         static void Watch(WebView webView)
         {
-            if (!webViews.Add(webView))
+            if (!loadVersions.TryAdd(webView, 0))
                 return;
             webView.PropertyChanged += (sender, e) =>
             {
@@ -163,8 +163,7 @@ namespace FormsHost
         /// </summary>
         static async void Load(WebView webView, string link)
         {
-            loadVersions.TryGetValue(webView, out int version);
-            loadVersions[webView] = ++version;
+            int version = ++loadVersions[webView];
             if (link == null && webView.Source is HtmlWebViewSource html)
             {
                 Navigated(webView, html, html.BaseUrl, WebNavigationResult.Success);
