@@ -33,10 +33,11 @@ namespace PririNia
             currentCategorie = "0";
             App.debuChargementDetailPage = true;
 
-            // Search filters the list currently held by tousPage, not the database, so each
-            // keystroke narrows the previous result further.
+            // Search filters the current category's full list, reloaded from the database at each
+            // keystroke, so deleting characters brings back the articles left out before.
             viewRech.entryRecherche.TextChanged += async (sender, e) =>
             { 
+                tousPage.articleslistCoach = Int32.Parse(currentCategorie) == 0 ? await App.Database.listeArticlesCoachingAsync() : await App.Database.listeArticlesTypeCoachingAsync(currentCategorie);
 
                 switch (current_TypeCoash)
                 { 

@@ -15,13 +15,14 @@ namespace PririNia
         public CmenuPage()
         {
             {
-                // Set when navigation to a logout URL starts; the pop and user disconnect run on
-                // the following Navigated event.
+                // Set when navigation to a logout URL starts; the pop and user disconnect run once,
+                // on the following Navigated event.
                 bool logoutUser = false;
                 recupDonneeWeb.Navigated += async (sender, e) =>
                 {
                     if (logoutUser)
                     {
+                        logoutUser = false;
                         await App.Database.userDeconnect();
                         await App.navigationPage.PopAsync(true);
                     }

@@ -52,6 +52,7 @@ namespace PririNia
                     DependencyService.Get<ILodingPageService>().ShowLoadingPage();
                     Device.StartTimer(TimeSpan.FromSeconds(0.5), () =>
                     {
+                        if (pageCoach < 10) return false;
                         labelPaging--;
                         pageCoach = pageCoach - 10;
                         // labelPaging is zero-based, so the label adds one; e.g. 23 articles give
@@ -78,6 +79,7 @@ namespace PririNia
                     DependencyService.Get<ILodingPageService>().ShowLoadingPage();
                     Device.StartTimer(TimeSpan.FromSeconds(0.5), () =>
                     {
+                        if (pageCoach + 10 >= nbrCoach) return false;
                         labelPaging++;
                         pageCoach = pageCoach + 10;
                         labelpag.Text = "Page " + (labelPaging + 1) + "/" + nbrpage;

@@ -106,7 +106,6 @@ namespace PririNia
             int dayofWeek = -DateTime.Now.DayOfWeek.GetHashCode();
             string day = (DateTime.Now.AddDays(dayofWeek)).Day.ToString();
             string mounth = (DateTime.Now.AddDays(dayofWeek)).Month.ToString();
-            mounth = (int.Parse(mounth) + 1).ToString();
             string year = (DateTime.Now.AddDays(dayofWeek)).Year.ToString();
             String Month;
             if (int.Parse(mounth) < 10)
@@ -179,7 +178,6 @@ namespace PririNia
 
             string day = (DateTime.Now.AddDays(dayofWeek)).Day.ToString();
             string mounth = (DateTime.Now.AddDays(dayofWeek)).Month.ToString();
-            mounth = (int.Parse(mounth) + 1).ToString();
             string year = (DateTime.Now.AddDays(dayofWeek)).Year.ToString();
             String Month;
             if (int.Parse(mounth) < 10)

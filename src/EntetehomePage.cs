@@ -202,14 +202,14 @@ namespace PririNia
 		/// </summary>
 		public View notificationView()
 		{
-			 // The messages badge label starts at "0", while the button under it shows
-			 // App.userloginInfo.nbrmsg. Updating this label does not change the button text.
-			 labelnbrActus = new Label { Text="0",FontSize=10,HeightRequest=16,WidthRequest=16,FontAttributes=FontAttributes.Bold,
+			 // The messages badge label shows App.userloginInfo.nbrmsg, like the notification
+			 // badge; the button under it carries no text.
+			 labelnbrActus = new Label { Text=App.userloginInfo.nbrmsg,FontSize=10,HeightRequest=16,WidthRequest=16,FontAttributes=FontAttributes.Bold,
 				TextColor=codeColeur.red,VerticalOptions=LayoutOptions.StartAndExpand,HorizontalOptions=LayoutOptions.CenterAndExpand
 			};
 			// A 16x16 button with CornerRadius 8 draws a round badge. Its text is sized 5, so the
 			// label on top carries the readable count.
-			Button btnCount = new Button { BackgroundColor = codeColeur.jaune,CornerRadius=8, BorderWidth=0, Text = App.userloginInfo.nbrmsg, FontSize = 5, HeightRequest = 16, WidthRequest = 16, VerticalOptions = LayoutOptions.StartAndExpand, HorizontalOptions = LayoutOptions.CenterAndExpand };
+			Button btnCount = new Button { BackgroundColor = codeColeur.jaune,CornerRadius=8, BorderWidth=0, Text = "", FontSize = 5, HeightRequest = 16, WidthRequest = 16, VerticalOptions = LayoutOptions.StartAndExpand, HorizontalOptions = LayoutOptions.CenterAndExpand };
 			Image Icone_Comment = new Image { Source = ImageSource.FromFile("ic_comment.png"), VerticalOptions = LayoutOptions.CenterAndExpand, HorizontalOptions = LayoutOptions.CenterAndExpand };
 
 			BtnActus = new RelativeLayout {VerticalOptions = LayoutOptions.CenterAndExpand,HorizontalOptions=LayoutOptions.End,WidthRequest=40,Margin=new Thickness(0,5,0,0) };

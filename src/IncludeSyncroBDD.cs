@@ -10,8 +10,7 @@ namespace PririNia
 
 
         /// <summary>
-        /// Refreshes the local store from the web service. It always returns true, even when a step
-        /// fails.
+        /// Refreshes the local store from the web service. It returns false when a step fails.
         /// </summary>
         public static async Task<bool> UpdateBDD()
         {
@@ -86,6 +85,7 @@ namespace PririNia
             }
             catch
             {
+                return false;
             }
 
 

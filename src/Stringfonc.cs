@@ -8,9 +8,9 @@ namespace PririNia
     public static class Stringfonc
     {
         /// <summary>
-        /// Order matters. Entities are decoded first, so encoded tags such as "&amp;lt;b&amp;gt;"
-        /// also become real tags and are stripped. Whitespace between tags is collapsed before br
-        /// tags become line breaks, so those breaks survive.
+        /// Order matters. Entities are decoded last, so an encoded "&amp;lt;" stays as text and is
+        /// not taken for a tag. Whitespace between tags is collapsed before br tags become line
+        /// breaks, so those breaks survive.
         /// </summary>
         public static string HtmlToPlainText(string html)
         {
@@ -19,11 +19,9 @@ namespace PririNia
             // at the end is removed too.
             const string stripFormatting = @"<[^>]*(>|$)";//match any character between '<' and '>', even when end tag is missing
             var stripFormattingRegex = new Regex(stripFormatting, RegexOptions.Multiline);
-            // Removes runs of non-word characters between one tag's end and the next tag's start.
-            var tagWhiteSpaceRegex = new Regex(@"(>|$)(\W|\n|\r)+<", RegexOptions.Multiline);
+            // Removes runs of whitespace between one tag's end and the next tag's start.
+            var tagWhiteSpaceRegex = new Regex(@"(>|$)(\s|\n|\r)+<", RegexOptions.Multiline);
             var text = html;
-            //Decode html specific characters
-            text = WebUtility.HtmlDecode(text);
             //Remove tag whitespace/line breaks
             text = tagWhiteSpaceRegex.Replace(text, "><");
             //Replace <br /> with line breaks
@@ -31,6 +29,8 @@ namespace PririNia
 
             //Strip formatting'
             text = stripFormattingRegex.Replace(text, string.Empty);
+            //Decode html specific characters
+            text = WebUtility.HtmlDecode(text);
 
             return text;
         }

@@ -152,10 +152,12 @@ namespace PririNia
             if (((_Abonnement)BindingContext).descr != "")
             {
                 descrType.Text = ((_Abonnement)BindingContext).descr;
-                // This adds descrType again each time the cell appears with a description, so it
-                // depends on OnAppearing running once per cell.
+                // Children ignores a second Add of descrType, so a cell that appears again keeps
+                // one copy; an offer without description takes it out.
                 stackTypeAbonne.Children.Add(descrType);
             }
+            else
+                stackTypeAbonne.Children.Remove(descrType);
         }
     }
 }

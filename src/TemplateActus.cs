@@ -12,6 +12,7 @@ namespace PririNia
     {
         public Image imgActus;
         public Label titreActus, description;
+        bool tapAjoute;
         public TemplateActus()
         {
             titreActus = new Label
@@ -102,8 +103,9 @@ namespace PririNia
 
             } catch {}
 
-            // This adds one more handler each time OnAppearing runs, so a cell that appears twice
-            // opens the article twice per tap.
+            // The handler is added on the first appearance only, so a cell that appears again
+            // still opens the article once per tap.
+            if (!tapAjoute)
             this.Tapped += async (sender, e) =>
             {
                 _Article article = new _Article();
@@ -114,6 +116,7 @@ namespace PririNia
 
 
             };
+            tapAjoute = true;
 
 
             titreActus.Text = ((_Actualite)BindingContext).title;

@@ -11,6 +11,7 @@ namespace PririNia
     {
         public Image imgNotif;
         public Label titreNotif, dateNotif, description;
+        bool tapAjoute;
 
         public TemplateNotification()
         {
@@ -138,12 +139,13 @@ namespace PririNia
             dateNotif.Text =  Datetime_.DateTimeABREVIATION(((_Notification)BindingContext).date);
             description.Text = Stringfonc.Stringlimit(((_Notification)BindingContext).description,160);
 
-            // A handler is added every time the cell appears, so after repeated appearances one
-            // tap opens the popup several times.
+            // The handler is added on the first appearance only, so one tap opens the popup once.
+            if (!tapAjoute)
             this.Tapped += async (sender, e) =>
             {
           await ControllerPage.notificationPage.showModalNotification((_Notification) BindingContext);
             };
+            tapAjoute = true;
             GC.Collect();
         }
     }

@@ -85,6 +85,9 @@ namespace PririNia
         /// </summary>
         protected override void OnAppearing()
         {
+            // Emptied first, so a cell that appears again holds a single copy of its row.
+            relative_Msg.Children.Clear();
+            panelMsgQr.Children.Clear();
             dateMsg.Text = "Le " + ((_Message)BindingContext).dateMsg;
 			msgTexte.Text = ((_Message)BindingContext).message;
             // A typeUser containing "Expd" takes the sender layout: header colour, no avatar, full

@@ -11,7 +11,8 @@ namespace PririNia
     {
         public Image imgBacktypeImg, backgroundImage, imgCatArtisan, ImgStart;
         public WebView backgroundImageWebview;
-        public StackLayout videoView, stackCell,hautCell;
+        public StackLayout videoView, stackCell,hautCell, pamelLabel;
+        bool tapAjoute;
         public RelativeLayout relativeCell;
         public Label titreArt, typeAbonCoach, description;
         public TemplateTous()
@@ -99,7 +100,7 @@ namespace PririNia
 
 
 
-            StackLayout pamelLabel = new StackLayout
+            pamelLabel = new StackLayout
             {
                 Orientation = StackOrientation.Vertical,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -175,11 +176,18 @@ namespace PririNia
             }
             else
             {
+                // A cell hidden for a placeholder before is shown again.
+                backgroundImageWebview.IsVisible = true;
+                stackCell.IsVisible = true;
                 // Titles containing "VIDEO" take the video player branch. All others show the
                 // image card.
                 if (!((_Article)BindingContext).title.Contains("VIDEO"))
                 {
-
+                    // The card content that a video cell replaced is put back.
+                    relativeCell.InputTransparent = true;
+                    stackCell.Children.Clear();
+                    stackCell.Children.Add(hautCell);
+                    stackCell.Children.Add(pamelLabel);
                    
                     try
                     {
@@ -192,16 +200,19 @@ namespace PririNia
                         {
                             Html = @"<html>
                                             <body style='margin: 0 0 0 0;'>
-                                            <div style ='background-size: cover;background:linear-gradient(rgba(0, 0, 0, 0.45),rgba(0, 0, 0, 0.45)), url(" + WebUtility.HtmlEncode(CssUrl(url)) + ");height: 100%;margin: 0 0 0 0;' ></div></body></html>"
+                                            <div style ='background:linear-gradient(rgba(0, 0, 0, 0.45),rgba(0, 0, 0, 0.45)), url(" + WebUtility.HtmlEncode(CssUrl(url)) + ");background-size: cover;height: 100%;margin: 0 0 0 0;' ></div></body></html>"
                         };
 
                     }
                     catch { }
+                    // Added on the first appearance only, so one tap opens the article once.
+                    if (!tapAjoute)
                     this.Tapped += async (sender, e) =>
                         {
 
                             await ControllerPage.mainPage.changePagePopModalPririNia((_Article)BindingContext);
                         };
+                    tapAjoute = true;
 
 
 

@@ -37,7 +37,8 @@ namespace PririNia
 
         /// <summary>
         /// The save methods try an insert first and fall back to an update by primary key when the
-        /// insert throws, for example on a duplicate key.
+        /// insert throws, for example on a duplicate key; the list saves fall back to an insert
+        /// that replaces the stored rows, so the new ones are kept too.
         /// </summary>
         public async Task<int> saveAbonnementAsync(ListeAbonnement newAbonnement)
         {
@@ -274,7 +275,7 @@ namespace PririNia
             }
             catch
             {
-                return await database.UpdateAllAsync(listTypecoach._Typescoachings);
+                return await database.InsertAllAsync(listTypecoach._Typescoachings, "OR REPLACE");
             }
         }
         public async Task<int> updateTypescoachingAsync(_Typescoaching typecoach)
@@ -355,7 +356,7 @@ namespace PririNia
             }
             catch
             {
-                return await database.UpdateAllAsync(listNotifs._Notifications);
+                return await database.InsertAllAsync(listNotifs._Notifications, "OR REPLACE");
             }
         }
         public async Task<int> updateNotifAsync(_Notification notif)
@@ -410,7 +411,7 @@ namespace PririNia
             }
             catch
             {
-                return await database.UpdateAllAsync(actuslist._Actualites);
+                return await database.InsertAllAsync(actuslist._Actualites, "OR REPLACE");
             }
         }
 

@@ -23,14 +23,13 @@ namespace PririNia
             // are two nested scrollers.
             scrollViewpageActus = new ScrollView { Margin = new Thickness(0, 0), Orientation = ScrollOrientation.Vertical, HorizontalOptions = LayoutOptions.FillAndExpand, VerticalOptions = LayoutOptions.FillAndExpand, Content = listViewActus };
 
-            // The orientation is horizontal, so the header and the article list are placed side by
-            // side rather than stacked.
+            // The orientation is vertical, so the article list is placed beneath the header.
             var bodyStack = new StackLayout
             {
                 BackgroundColor = codeColeur.blanc,
                 Margin = new Thickness(0, 0, 0, 0),
                 Padding = new Thickness(0, 0, 0, 0),
-                Orientation = StackOrientation.Horizontal,
+                Orientation = StackOrientation.Vertical,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Children = { headerHome, scrollViewpageActus }
             };

@@ -148,7 +148,7 @@ namespace PririNia
                 Margin = new Thickness(5, 0, 0, 0),
                 FontSize = 17,
                 TextColor = codeColeur.colorfontGris,
-                Text = App.langueAPP == "FR" ? "Vous pouvezr de PririNia et de ses options grâce à votre compte gratuit, mais aussi via notre abonnement." : "You can take advantage of PririNia and its options thanks to your free account, but also via our subscription."
+                Text = App.langueAPP == "FR" ? "Vous pouvez profiter de PririNia et de ses options grâce à votre compte gratuit, mais aussi via notre abonnement." : "You can take advantage of PririNia and its options thanks to your free account, but also via our subscription."
             };
 
 

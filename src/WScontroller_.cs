@@ -24,13 +24,13 @@ namespace PririNia
             {
                 using (var httpClient = new HttpClient())
                 {
-                    // Waits on the request synchronously through Result; a fresh HttpClient is
+                    // Awaits the request, so the calling thread stays free; a fresh HttpClient is
                     // made and disposed for each call.
-                    var json1 = httpClient.GetAsync(new Uri(url)).Result;
+                    var json1 = await httpClient.GetAsync(new Uri(url));
                     string json = null;
                     if (json1.IsSuccessStatusCode)
                     {
-                        json = json1.Content.ReadAsStringAsync().Result;
+                        json = await json1.Content.ReadAsStringAsync();
 
 
                     }
@@ -55,12 +55,12 @@ namespace PririNia
             {
                 using (var httpClient = new HttpClient())
                 {
-                    var json1 = httpClient.GetAsync(new Uri(UrlManager.urlConnected())).Result;
+                    var json1 = await httpClient.GetAsync(new Uri(UrlManager.urlConnected()));
 
                     if (json1.IsSuccessStatusCode)
                     {
 
-                        var json = json1.Content.ReadAsStringAsync().Result;
+                        var json = await json1.Content.ReadAsStringAsync();
                     }
                     return true;
 

@@ -87,6 +87,35 @@ namespace PririNia.Tests
 
         public void TapRow(ListView list, int index) => Do(() => list.NotifyRowTapped(index, list.TemplatedItems[index]));
 
+        /// <summary>A row scrolled out of view and back: the platform lets its cell appear again.</summary>
+        public void AppearAgain(ListView list, int index) => Do(() => list.TemplatedItems[index].SendAppearing());
+
+        /// <summary>Lays the page out at screen size, as the platform does when it draws it.</summary>
+        public void LayOut(Page page) => Do(() =>
+        {
+            Enable(page);
+            page.Layout(new Rectangle(0, 0, App.screenWidth, App.screenHeight));
+        });
+
+        static void Enable(Element element)
+        {
+            if (element is VisualElement visual)
+                visual.IsPlatformEnabled = true;
+            foreach (var child in ((IElementController)element).LogicalChildren)
+                Enable(child);
+        }
+
+        /// <summary>What the app printed while the action ran.</summary>
+        public string Printed(Action action)
+        {
+            var output = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            try { action(); }
+            finally { Console.SetOut(console); }
+            return output.ToString();
+        }
+
         /// <summary>A link clicked inside the page shown by the web view.</summary>
         public void FollowLink(WebView webView, string url) => Do(() =>
             ((IWebViewController)webView).SendNavigating(new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url)));

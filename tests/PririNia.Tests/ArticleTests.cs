@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xamarin.Forms;
 using Xunit;
 
@@ -25,9 +26,11 @@ namespace PririNia.Tests
             var detail = SignedIn(s, out var main);
             var list = detail.tousPage;
             Assert.Equal("Bienvenue", detail.headerHome.labelPage.Text);
+            Assert.Equal("1", detail.headerHome.labelnbrActus.Text);
             Assert.Equal(new[] { "Tous", "Soins du corps", "Préparation physique", "Statistiques" },
                 s.Get(() => detail.viewSousMenue.stackMenue.Children.OfType<Label>().Select(l => l.Text).ToList()));
             Assert.Equal(10, Titles(list.listTous).Count);
+            Assert.Contains(");background-size: cover;", ((HtmlWebViewSource)((TemplateTous)list.listTous.TemplatedItems[0]).backgroundImageWebview.Source).Html);
             Assert.Equal("Page 1/2", list.labelpag.Text);
             Assert.Contains(list.paginationBody, s.Get(() => list.bodyStack.Children.ToList()));
             s.Click(list.btnSuivant);
@@ -65,6 +68,8 @@ namespace PririNia.Tests
         {
             using var s = new AppSession();
             var detail = SignedIn(s, out _);
+            s.Type(detail.viewRech.entryRecherche, "yoga du s");
+            Assert.Equal(new[] { "Yoga du soir" }, Titles(detail.tousPage.listTous));
             s.Type(detail.viewRech.entryRecherche, "yoga");
             Assert.Equal(new[] { "Yoga du soir", "Yoga du matin" }, Titles(detail.tousPage.listTous));
             s.Type(detail.viewRech.entryRecherche, "natation");
@@ -126,6 +131,9 @@ namespace PririNia.Tests
             Assert.Equal("Actualités", news.headerHome.labelPage.Text);
             Assert.Equal(new[] { "Nouvelle salle de sport", "Stage d'été", "Conseils de rentrée" },
                 ((IEnumerable<_Actualite>)news.listViewActus.ItemsSource).Select(a => a.title));
+            s.LayOut(news);
+            Assert.Equal((0.0, 360.0), (news.scrollViewpageActus.X, news.scrollViewpageActus.Width));
+            Assert.True(news.scrollViewpageActus.Y >= news.headerHome.Height);
             s.TapRow(news.listViewActus, 1);
             Assert.Same(main.detaillePageArt, s.Get(() => App.navigationPageHome.Navigation.ModalStack.Single()));
             Assert.Equal(s.Portal.Url.Replace("http:", "https:") + "/actualites/actualite-2/?mob", AppSession.Url(main.detaillePageArt.webViewDetaillePage));
@@ -141,7 +149,8 @@ namespace PririNia.Tests
             Assert.Equal(3, ((IEnumerable<_Notification>)page.listViewNotif.ItemsSource).Count());
             Assert.All(s.Rows<_Notification>(), n => Assert.True(n.status));
             var modal = page.notifmodalPage;
-            s.TapRow(page.listViewNotif, 1);
+            s.AppearAgain(page.listViewNotif, 1);
+            Assert.Single(Regex.Matches(s.Printed(() => s.TapRow(page.listViewNotif, 1)), "loading page shown"));
             Assert.Equal(("Rappel", "Votre séance de gainage vous attend.", 0.0), (modal.labelTitre.Text, modal.descriptionNotif.Text, Math.Round(modal.TranslationY)));
             s.Click(modal.btnFermer);
             Assert.Equal(1600, Math.Round(modal.TranslationY));
@@ -207,6 +216,24 @@ namespace PririNia.Tests
         public void StringlimitCutsAndMarksLongText(string text, int limit, string expected)
         {
             Assert.Equal(expected, Stringfonc.Stringlimit(text, limit));
+        }
+
+        [Fact]
+        public void MessageCellThatAppearsAgainShowsOneAvatar()
+        {
+            using var s = new AppSession(portalUp: false);
+            var message = s.Get(() => new TemplateQr { BindingContext = new _Message { typeUser = "Dest", dateMsg = "2026-12-01", message = "Bonjour" } });
+            for (int i = 0; i < 2; i++)
+                s.Do(() => message.SendAppearing());
+            Assert.Equal(new[] { typeof(Image), typeof(RelativeLayout) }, message.panelMsgQr.Children.Select(c => c.GetType()));
+        }
+
+        [Fact]
+        public void WeekRunsFromThisSundayToSaturday()
+        {
+            var sunday = DateTime.Now.AddDays(-(int)DateTime.Now.DayOfWeek);
+            Assert.Equal(sunday.ToString("yyyy-MM-dd"), Datetime_.DatedebutSEMENcours());
+            Assert.Equal(sunday.AddDays(6).ToString("yyyy-MM-dd"), Datetime_.DateFINSEMENcours());
         }
 
         [Fact]

@@ -166,6 +166,20 @@ namespace PririNia.Tests
         }
 
         [Fact]
+        public void LogoutLinkInTheMenusWebViewSignsOutOnce()
+        {
+            using var s = new AppSession();
+            var web = s.SignIn().MenuPage.recupDonneeWeb;
+            s.FollowLink(web, s.Portal.Url + "/wp-login.php?action=logout&_wpnonce=n1");
+            Assert.Empty(s.Rows<_Login>());
+            Assert.IsType<CAccueilPage>(s.Top);
+            s.SignIn();
+            s.FollowLink(web, s.Portal.Url + "/?mob");
+            Assert.IsType<MainPageCS>(s.Top);
+            Assert.Single(s.Rows<_Login>());
+        }
+
+        [Fact]
         public void SignOutWithThePortalDownSaysOffline()
         {
             using var s = new AppSession();

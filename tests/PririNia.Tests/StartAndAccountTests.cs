@@ -1,4 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xunit;
 
@@ -33,6 +39,60 @@ namespace PririNia.Tests
             using var s = new AppSession(portalUp: false);
             Assert.IsType<CAccueilPage>(s.Top);
             Assert.Equal(new[] { Constants.Msgoffline }, s.Alerts);
+        }
+
+        [Fact]
+        public void SyncSaysWhetherItReachedTheEnd()
+        {
+            using var s = new AppSession();
+            Assert.True(s.Get(() => IncludeSyncroBDD.UpdateBDD()).Result);
+            s.StopPortal();
+            Assert.False(s.Get(() => IncludeSyncroBDD.UpdateBDD()).Result);
+        }
+
+        [Fact]
+        public void WebServiceCallsLeaveTheUiThreadFreeWhileTheyWait()
+        {
+            using var s = new AppSession(portalUp: false);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            UrlManager.baseUrl = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+            // A slow portal: it answers each request one second and a half later.
+            var answers = Task.Run(async () =>
+            {
+                await Task.Delay(1500);
+                for (int i = 0; i < 2; i++)
+                    using (var client = await listener.AcceptTcpClientAsync())
+                    {
+                        var reader = new StreamReader(client.GetStream());
+                        while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+                        var writer = new StreamWriter(client.GetStream());
+                        writer.Write("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\n[]");
+                        writer.Flush();
+                    }
+            });
+            var (json, connected) = s.Get(() => (WScontroller_.GetJson(UrlManager.getUrlArticles()), WScontroller_.Connected()));
+            Assert.False(json.IsCompleted || connected.IsCompleted, "the UI thread waited for the portal");
+            Assert.Equal(("[]", true), (json.Result, connected.Result));
+            answers.Wait();
+            listener.Stop();
+        }
+
+        [Fact]
+        public void ListSavesKeepTheNewRowsBesideTheStoredOnes()
+        {
+            using var s = new AppSession(portalUp: false);
+            var db = App.Database;
+            db.saveAllTypescoachingAsync(new ListTypescoachings { _Typescoachings = new List<_Typescoaching> { new _Typescoaching { id = "17", name = "Soins" } } }).Wait();
+            db.saveAllTypescoachingAsync(new ListTypescoachings { _Typescoachings = new List<_Typescoaching> { new _Typescoaching { id = "17", name = "Soins du corps" }, new _Typescoaching { id = "19", name = "Préparation" } } }).Wait();
+            Assert.Equal(new[] { "Soins du corps", "Préparation" }, s.Rows<_Typescoaching>().Select(t => t.name));
+            db.saveAllNotificationAsync(new ListNotifications { _Notifications = new List<_Notification> { new _Notification { id = "1" } } }).Wait();
+            db.saveAllNotificationAsync(new ListNotifications { _Notifications = new List<_Notification> { new _Notification { id = "1", title = "Rappel" }, new _Notification { id = "2" } } }).Wait();
+            Assert.Equal(new[] { "1", "2" }, s.Rows<_Notification>().Select(n => n.id));
+            Assert.Equal("Rappel", s.Rows<_Notification>()[0].title);
+            db.saveinsertAllActusAsync(new ListActualites { _Actualites = new List<_Actualite> { new _Actualite { id = "5" } } }).Wait();
+            db.saveinsertAllActusAsync(new ListActualites { _Actualites = new List<_Actualite> { new _Actualite { id = "5" }, new _Actualite { id = "6" } } }).Wait();
+            Assert.Equal(new[] { "5", "6" }, s.Rows<_Actualite>().Select(a => a.id));
         }
 
         [Fact]
