@@ -185,9 +185,12 @@ namespace PririNia
                 {
                     // The card content that a video cell replaced is put back.
                     relativeCell.InputTransparent = true;
-                    stackCell.Children.Clear();
-                    stackCell.Children.Add(hautCell);
-                    stackCell.Children.Add(pamelLabel);
+                    if (!stackCell.Children.Contains(hautCell))
+                    {
+                        stackCell.Children.Clear();
+                        stackCell.Children.Add(hautCell);
+                        stackCell.Children.Add(pamelLabel);
+                    }
                    
                     try
                     {
