@@ -40,7 +40,7 @@ namespace PririNia
             listCoachTypePlle = new List<_Typescoaching>();
             // screenHeight is read here, so it must be set before the App is constructed.
             // Otherwise it is still 0, and screenbodyHeight comes out negative.
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             {
                 double heightscreen;
                 // On iOS screens 812 points or taller, the header takes 9% of the height, e.g. 812

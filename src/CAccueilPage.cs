@@ -17,11 +17,11 @@ namespace PririNia
         {
             this.chargementPageAccueil = false;
             
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 webLogoutios.Navigated += async (sender, e) =>
                 {
-                    if (Device.RuntimePlatform == "Android")
+                    if (Device.RuntimePlatform == Device.Android)
                     {
                         if (App.connecetAndroid)
                         {
@@ -53,7 +53,7 @@ namespace PririNia
         protected override async void OnAppearing()
         {
             await sablier.Show();
-           if(Device.RuntimePlatform== "iOS" && await App.Database.userConnect() != 0)
+           if(Device.RuntimePlatform == Device.iOS && await App.Database.userConnect() != 0)
             {
                 webLogoutios.Source = await UrlManager.urlConnectionAuto();
             }

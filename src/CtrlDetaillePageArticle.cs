@@ -30,7 +30,7 @@ namespace PririNia
 
                 // The order differs by platform: Android switches the detail page before closing
                 // the modal, other platforms close the modal first.
-                if (Device.RuntimePlatform == "Android")
+                if (Device.RuntimePlatform == Device.Android)
                 {
                     await ControllerPage.mainPage.changePageDetaille(vQrPage);
                     await App.navigationPageHome.Navigation.PopModalAsync(false);
@@ -51,7 +51,7 @@ namespace PririNia
                 var t = await App.Database.listeNotifAsync();
                 data.ItemsSource = t;
 
-                if (Device.RuntimePlatform == "Android")
+                if (Device.RuntimePlatform == Device.Android)
                 {
                     await ControllerPage.mainPage.changePageDetaille(notifPage);
                     await App.navigationPageHome.Navigation.PopModalAsync(false);

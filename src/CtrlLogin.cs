@@ -32,7 +32,7 @@ namespace PririNia
              this.scrollBody.ScrollToAsync(0, 0,true);
 			};
 			this.entryPassword.Focused += (object sender, FocusEventArgs e) => {
-				if (Device.RuntimePlatform == "iOS")
+				if (Device.RuntimePlatform == Device.iOS)
 				{
                 this.scrollBody.ScrollToAsync(0, this.entryPassword.Y,true);
 				}

@@ -18,7 +18,7 @@ namespace PririNia
             // everything else selects English.
             if(App.langueAPP.Contains("FR"))
             {
-                if (Device.RuntimePlatform != "Android")
+                if (Device.RuntimePlatform != Device.Android)
                 {
                     string basePath = DependencyService.Get<IBaseUrl>().Get();
 
@@ -30,7 +30,7 @@ namespace PririNia
             }
             else
             {
-                if (Device.RuntimePlatform != "Android")
+                if (Device.RuntimePlatform != Device.Android)
                 {
                     string basePath = DependencyService.Get<IBaseUrl>().Get();
 
@@ -265,7 +265,7 @@ namespace PririNia
             {
                 // Same platform split as getUrlLogin: Android reads from android_asset, other
                 // platforms use IBaseUrl.
-                if (Device.RuntimePlatform != "Android")
+                if (Device.RuntimePlatform != Device.Android)
                 {
                     string basePath = DependencyService.Get<IBaseUrl>().Get();
 
@@ -275,7 +275,7 @@ namespace PririNia
             }
             else
             {
-                if (Device.RuntimePlatform != "Android")
+                if (Device.RuntimePlatform != Device.Android)
                 {
                     string basePath = DependencyService.Get<IBaseUrl>().Get();
 

@@ -317,7 +317,7 @@ namespace PririNia
 
             // On iOS only, a cacheBarre goes above the header row; other platforms get the row
             // alone.
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             {
                 stackHeader.Children.Add(new cacheBarre());
             }

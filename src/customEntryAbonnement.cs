@@ -14,7 +14,7 @@ namespace PririNia
             PlaceholderColor= codeColeur.darkGray;
             FontSize = 15;
             HeightRequest = 35;
-            if(Device.RuntimePlatform=="iOS")
+            if(Device.RuntimePlatform == Device.iOS)
             {
             BackgroundColor = Color.LightGray;
 
