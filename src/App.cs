@@ -47,7 +47,7 @@ namespace PririNia
                 // * 0.09 = 73.08, truncated to 73. Shorter iOS screens use a fixed 64.
                 if (screenHeight >= 812)
                 {
-                    heightscreen = double.Parse(screenHeight.ToString()) * 0.09;
+                    heightscreen = screenHeight * 0.09;
                 }
                 else
                 {

@@ -108,7 +108,7 @@ namespace PririNia
                                                                                                                     <video poster='" + UrlManager.UrlVideo(introVideo.couv_video) + "' controls style='background: #000;margin: 0 0 0 0' width='100%' height='100%' src='" + UrlManager.UrlVideo(introVideo.intro_video) + "' frameborder=0' allowfullscreen></video></body></html>"
 
                         };
-                        this.videoPlayer.Source = (html2);
+                        this.videoPlayer.Source = html2;
                          await sablier.Close();
                         }
 

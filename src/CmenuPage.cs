@@ -30,8 +30,8 @@ namespace PririNia
                 };
                 recupDonneeWeb.Navigating += (sender, e) =>
                 {
-                    string htmlWebView = e.Url.ToString();
-                    if (e.Url.ToString().Contains("action=logout") && !logoutUser)
+                    string htmlWebView = e.Url;
+                    if (e.Url.Contains("action=logout") && !logoutUser)
                     {
                         logoutUser = true;
                     }

@@ -72,7 +72,7 @@ namespace PririNia
                 status = "Completed"
             };
            
-                    var result = await CrossPayPalManager.Current.Buy(new PayPalItem("S'abonner", prix, "EUR"), new decimal(0), null, PaymentIntent.Order);
+                    var result = await CrossPayPalManager.Current.Buy(new PayPalItem("S'abonner", prix, "EUR"), 0m, null, PaymentIntent.Order);
 
             if(result.Status != PayPalStatus.Cancelled)
             {

@@ -38,7 +38,7 @@ namespace PririNia
 			};
 			webViewDetaillePage.Navigating += async (sender, e) => {
 
-				string logoutUrl = e.Url.ToString();
+				string logoutUrl = e.Url;
 				if (logoutUrl.Contains("abonnement") || logoutUrl.Contains("subscription"))
 				{
 					// Subscription links are cancelled in the web view and opened as the native

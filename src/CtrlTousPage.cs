@@ -107,7 +107,7 @@ namespace PririNia
             pageCoach = 0;
             nbrCoach = articleslistCoach.Count();
             // Page count is ceil(n/10): 23 articles give 3 pages, 0 articles give 0.
-            nbrpage = Int32.Parse(Math.Ceiling(Double.Parse(nbrCoach.ToString()) / 10).ToString());
+            nbrpage = (int)Math.Ceiling(nbrCoach / 10.0);
             if (nbrCoach <= 10)
             {
                 listTous.ItemsSource = articleslistCoach;

@@ -64,13 +64,13 @@ namespace PririNia
 
             // The month is one-based in the string, hence Month - 1, e.g. "2020-03-07 10:00" gives
             // "07 Mars".
-            return (day + " " + abvMonths[Month - 1]).ToString();
+            return (day + " " + abvMonths[Month - 1]);
         }
         public static string DateTimejrs()
         {
             // Month and day are not zero-padded here, e.g. month 3 and day 5 give "year-3-5". Use
             // DateTimejrsencours when a padded form is needed.
-            return (DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day).ToString();
+            return (DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day);
         }
         public static string DateTimejrsencours()
         {
@@ -94,7 +94,7 @@ namespace PririNia
                 Day = DateTime.Now.Day.ToString();
             }
 
-            return (DateTime.Now.Year + "-" + Month + "-" + Day).ToString();
+            return (DateTime.Now.Year + "-" + Month + "-" + Day);
 
         }
 
@@ -103,7 +103,7 @@ namespace PririNia
         {
             // The DayOfWeek enum value has Sunday as 0, so subtracting it steps back to the Sunday
             // of the current week.
-            int dayofWeek = -DateTime.Now.DayOfWeek.GetHashCode();
+            int dayofWeek = -(int)DateTime.Now.DayOfWeek;
             string day = (DateTime.Now.AddDays(dayofWeek)).Day.ToString();
             string mounth = (DateTime.Now.AddDays(dayofWeek)).Month.ToString();
             string year = (DateTime.Now.AddDays(dayofWeek)).Year.ToString();
@@ -137,7 +137,7 @@ namespace PririNia
             // week (index 0) and ending on Saturday (index 6).
             string[] listedT = new string[7];
 
-            int dayofWeek = -DateTime.Now.DayOfWeek.GetHashCode();
+            int dayofWeek = -(int)DateTime.Now.DayOfWeek;
             for (int i = 0; i < 7; i++)
             {
                 // AddDays handles month and year rollover, so a week spanning two months keeps the
@@ -174,7 +174,7 @@ namespace PririNia
 
             // 6 minus the DayOfWeek value moves forward to the Saturday of the current week; on
             // Saturday the offset is 0.
-            int dayofWeek = 6 - DateTime.Now.DayOfWeek.GetHashCode();
+            int dayofWeek = 6 - (int)DateTime.Now.DayOfWeek;
 
             string day = (DateTime.Now.AddDays(dayofWeek)).Day.ToString();
             string mounth = (DateTime.Now.AddDays(dayofWeek)).Month.ToString();
@@ -224,7 +224,7 @@ namespace PririNia
 
             }
 
-            return (DateTime.Now.Year + "-" + Month + "-" + Day).ToString();
+            return (DateTime.Now.Year + "-" + Month + "-" + Day);
 
         }
         /// <summary>
@@ -253,7 +253,7 @@ namespace PririNia
                 Day = DAtepiker.Date.Day.ToString();
             }
 
-            return DAtepiker.Date.Year.ToString() + "-" + Month.ToString() + "-" + Day.ToString();
+            return DAtepiker.Date.Year + "-" + Month + "-" + Day;
         }
         public static string DatejrsDATEpikerPrec(Xamarin.Forms.DatePicker DAtepiker)
         {
@@ -272,7 +272,7 @@ namespace PririNia
             {
                 Day = "0" + Day;
             }
-            return (Year + "-" + Month + "-" + Day).ToString();
+            return (Year + "-" + Month + "-" + Day);
 
         }
         public static string DateTimeSTR(String dateHISTO)
@@ -287,12 +287,12 @@ namespace PririNia
 
             String[] Month_STR = new string[] { "Janvier", "Février", "Mars", "Avril", "Mai", "Juin", "Juillet", "Août", "Septembre", "Octobre", "Novembre", "Décembre" };
 
-            return (day + " " + Month_STR[Month - 1] + " " + Annee).ToString();
+            return (day + " " + Month_STR[Month - 1] + " " + Annee);
 
         }
         public static string DateTimeMois()
         {
-            return (DateTime.Now.Year + "-" + DateTime.Now.Month).ToString();
+            return (DateTime.Now.Year + "-" + DateTime.Now.Month);
         }
         public static string DateJRSencours()
         {
@@ -304,10 +304,10 @@ namespace PririNia
             // Indexed by the DayOfWeek enum value, which starts at Sunday = 0, so this array must
             // begin with Dimanche.
             String[] dayOfWeek = new string[] { "Dimanche", "Lundi", "Mardi", "Mercredi", "Jeudi", "Vendredi", "Samedie" };
-            int d = DateTime.Now.DayOfWeek.GetHashCode();
+            int d = (int)DateTime.Now.DayOfWeek;
 
             // The day is not zero-padded, e.g. "Lundi 5 Mars" followed by the year.
-            return (dayOfWeek[d] + " " + day + " " + Month_STR[Month - 1] + " " + Annee).ToString();
+            return (dayOfWeek[d] + " " + day + " " + Month_STR[Month - 1] + " " + Annee);
 
         }
         public static String DatencoursABREV()
@@ -318,19 +318,19 @@ namespace PririNia
 
             String[] abvMonths = new string[] { "Janv", "Fév", "Mars", "Avr", "Mai", "Juin", "Juil", "Août", "Sept", "Oct", "Nov", "Déc" };
 
-            return (day + " " + abvMonths[Month - 1] + " " + Annee).ToString();
+            return (day + " " + abvMonths[Month - 1] + " " + Annee);
         }
         public static string DateJRSChangePrec(Xamarin.Forms.DatePicker DAtepiker)
         {
             string Annee = DAtepiker.Date.AddDays(-1).Year.ToString();
-            int Month = int.Parse(DAtepiker.Date.AddDays(-1).Month.ToString());
+            int Month = DAtepiker.Date.AddDays(-1).Month;
             String day = DAtepiker.Date.AddDays(-1).Day.ToString();
 
 
             String[] Month_STR = new string[] { "Janvier", "Février", "Mars", "Avril", "Mai", "Juin", "Juillet", "Août", "Septembre", "Octobre", "Novembre", "Décembre" };
 
 
-            return (day + " " + Month_STR[Month - 1] + " " + Annee).ToString();
+            return (day + " " + Month_STR[Month - 1] + " " + Annee);
         }
         /// <summary>
         /// Declared async but never awaits, so it completes synchronously. The result is "year-MM"
@@ -456,7 +456,7 @@ namespace PririNia
                 Annee = DateTime.Now.Year.ToString();
             }
 
-            return Annee.ToString() + "-" + Month;
+            return Annee + "-" + Month;
         }
         public static string dateAnneMoisPREc(string MoisSTR, string Annee)
         {
