@@ -140,8 +140,7 @@ namespace PririNia
         {
 
             IntroSA controllerIntro = new IntroSA();
-            _Video introVideo = await controllerIntro.getVideoYoutube();
-            return introVideo;
+            return await controllerIntro.getVideoYoutube();
             
         }
 

@@ -61,13 +61,11 @@ namespace PririNia
                     // and any other id is passed to the category query.
                     if (Int32.Parse(currentCategorie) == 0)
                     {
-                        List<_Article> listetos = await App.Database.listeArticlesCoachingAsync();
-                        tousPage.articleslistCoach = listetos;
+                        tousPage.articleslistCoach = await App.Database.listeArticlesCoachingAsync();
                     }
                     else
                     {
-                        List<_Article> listetos = await App.Database.listeArticlesTypeCoachingAsync(currentCategorie);
-                        tousPage.articleslistCoach = listetos;
+                        tousPage.articleslistCoach = await App.Database.listeArticlesTypeCoachingAsync(currentCategorie);
                     }
                 }
                 else
@@ -128,8 +126,7 @@ namespace PririNia
                 // Moves the highlight under the tapped label using its laid-out X and Width, which
                 // are only meaningful after layout.
                 await initialiseCurrentButton(viewSousMenue.lblSousMenue[0].X, viewSousMenue.lblSousMenue[0].Width);
-                List<_Article> listetos = await App.Database.listeArticlesCoachingAsync();
-                tousPage.articleslistCoach = listetos;
+                tousPage.articleslistCoach = await App.Database.listeArticlesCoachingAsync();
                 tousPage.bodyStack.Children.Clear();
                 current_TypeCoash = App.langueAPP == "FR" ? "Tous" : "All";
                 headerHome.labelPage.Text =App.langueAPP == "FR" ? "Bienvenue" : "Welcome";
@@ -177,8 +174,7 @@ namespace PririNia
 
                     // Header text is capped at 25 characters.
                     headerHome.labelPage.Text=Stringfonc.Stringlimit(coachType.name, 25); 
-                    List<_Article> listetos = await App.Database.listeArticlesTypeCoachingAsync(currentCategorie);
-                    tousPage.articleslistCoach = listetos;
+                    tousPage.articleslistCoach = await App.Database.listeArticlesTypeCoachingAsync(currentCategorie);
                   
                     tousPage.bodyStack.Children.Clear();
                     if (tousPage.articleslistCoach.Count > 0)
@@ -234,8 +230,7 @@ namespace PririNia
             List<_Article> articles = articleCoachlist.ToList();
             if (idcat != "")
             {
-                _Article articleCoach = new _Article();
-                articleCoach = await App.Database.GetArticlesAsyncVideo(idcat);
+                _Article articleCoach = await App.Database.GetArticlesAsyncVideo(idcat);
                 if (!articleCoach.url.Equals("false") && !articleCoach.url.Equals(""))
                 {
                     articlesCoach.Add(articleCoach);
@@ -285,13 +280,12 @@ namespace PririNia
                 viewSousMenue.stackMenue.Children.Clear();
                 await initialiseSousmenue();
                 if (Int32.Parse(currentCategorie) == 0)
-                { List<_Article> listetos = await App.Database.listeArticlesCoachingAsync();
-                    tousPage.articleslistCoach = listetos;
+                {
+                    tousPage.articleslistCoach = await App.Database.listeArticlesCoachingAsync();
                 }
                 else
                 {
-                    List<_Article> listetos = await App.Database.listeArticlesTypeCoachingAsync(currentCategorie);
-                    tousPage.articleslistCoach = listetos;
+                    tousPage.articleslistCoach = await App.Database.listeArticlesTypeCoachingAsync(currentCategorie);
                 }
            
                     // The list is added even when it is empty, unlike the tap handlers, which show

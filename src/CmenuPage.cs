@@ -1,5 +1,3 @@
-using System;
-
 namespace PririNia
 {
     using System;
@@ -31,7 +29,7 @@ namespace PririNia
                 recupDonneeWeb.Navigating += (sender, e) =>
                 {
                     string htmlWebView = e.Url;
-                    if (e.Url.Contains("action=logout") && !logoutUser)
+                    if (htmlWebView.Contains("action=logout") && !logoutUser)
                     {
                         logoutUser = true;
                     }
@@ -40,9 +38,7 @@ namespace PririNia
                     // IndexOutOfRange.
                     if (htmlWebView.Contains("msgurl="))
                     {
-                        var urlData = htmlWebView;
-                        var urlData1 = new string[9];
-                        urlData1 = Regex.Split(urlData, "msgurl=");
+                        var urlData1 = Regex.Split(htmlWebView, "msgurl=");
                         urlData1 = Regex.Split(urlData1[1], "&");
                         ControllerPage.mainPage.urlmsg = urlData1[0];
                         ControllerPage.mainPage.nbrmsg = urlData1[1];

@@ -135,12 +135,11 @@ namespace PririNia
         {
             if (page + 10 <= nbrCoach)
             {
-                return articleslistCoach.Select(A => A).Skip(page).Take(10).ToList();
+                return articleslistCoach.Skip(page).Take(10).ToList();
             }
             else
             {
-                int j = nbrCoach - page;
-                return articleslistCoach.Select(A => A).Skip(page).Take(10).ToList();
+                return articleslistCoach.Skip(page).Take(10).ToList();
             }
 
         }

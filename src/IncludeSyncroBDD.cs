@@ -72,8 +72,7 @@ namespace PririNia
                 //4 coach MAJ Background
                 foreach (var coa in listCoachType)
                 {
-                    var article = new _Article();
-                    article = await App.Database.GetArticlesAsyncVideo(coa.id);
+                    var article = await App.Database.GetArticlesAsyncVideo(coa.id);
                     await App.Database.saveArticleCoachAsync(article);
                 }
 

@@ -14,9 +14,7 @@ namespace PririNia
         {
             try
             {
-                var contents = await WScontroller_.GetJson(UrlManager.urlVideo_intro());
-
-                return contents;
+                return await WScontroller_.GetJson(UrlManager.urlVideo_intro());
 
             }
             catch (Exception ex)
@@ -33,9 +31,7 @@ namespace PririNia
         {
             try
             {
-                var contents = await WScontroller_.GetJson(UrlManager.getUrlArticles());
-
-                return contents;
+                return await WScontroller_.GetJson(UrlManager.getUrlArticles());
 
             }
             catch (Exception ex)
@@ -52,9 +48,7 @@ namespace PririNia
         {
             try
             {
-                var contents = await WScontroller_.GetJson(UrlManager.getUrlCoachingType());
-
-                return contents;
+                return await WScontroller_.GetJson(UrlManager.getUrlCoachingType());
 
             }
             catch (Exception ex)
@@ -71,9 +65,7 @@ namespace PririNia
         {
             try
             {
-                var contents = await WScontroller_.GetJson(UrlManager.getUrlNotifications());
-
-                return contents;
+                return await WScontroller_.GetJson(UrlManager.getUrlNotifications());
 
             }
             catch (Exception ex)
@@ -90,9 +82,7 @@ namespace PririNia
         {
             try
             {
-                var contents = await WScontroller_.GetJson(UrlManager.getUrlActuslist());
-
-                return contents;
+                return await WScontroller_.GetJson(UrlManager.getUrlActuslist());
 
             }
             catch (Exception ex)
@@ -117,9 +107,7 @@ namespace PririNia
 
                     var prospectContent = new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(payement), Encoding.UTF8, "application/json");
                     string contents = null;
-                    System.Net.Http.HttpResponseMessage result = null;
-
-                    result = await httpClient.PostAsync(url, prospectContent);
+                    var result = await httpClient.PostAsync(url, prospectContent);
                     if (result.IsSuccessStatusCode)
                     {
                         var req = result.Content;
@@ -153,9 +141,7 @@ namespace PririNia
 
                     var prospectContent = new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(inscription), Encoding.UTF8, "application/json");
                     string contents = null;
-                    System.Net.Http.HttpResponseMessage result = null;
-
-                    result = await httpClient.PostAsync(url, prospectContent);
+                    var result = await httpClient.PostAsync(url, prospectContent);
                     if (result.IsSuccessStatusCode)
                     {
                         var req = result.Content;
@@ -187,9 +173,7 @@ namespace PririNia
 
                     var prospectContent = new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(login), Encoding.UTF8, "application/json");
                     string contents = null;
-                    System.Net.Http.HttpResponseMessage result = null;
-
-                    result = await httpClient.PostAsync(url, prospectContent);
+                    var result = await httpClient.PostAsync(url, prospectContent);
                     if (result.IsSuccessStatusCode)
                     {
                         var req = result.Content;
@@ -211,9 +195,7 @@ namespace PririNia
         {
             try
             {
-                var result = await WScontroller_.GetJson(UrlManager.urlInfosuser() + userId);
-
-                return result;
+                return await WScontroller_.GetJson(UrlManager.urlInfosuser() + userId);
             }
             catch (Exception ex)
             {
@@ -231,9 +213,7 @@ namespace PririNia
 
                     var prospectContent = new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(reset), Encoding.UTF8, "application/json");
                     string contents = null;
-                    System.Net.Http.HttpResponseMessage result = null;
-
-                    result = await httpClient.PostAsync(url, prospectContent);
+                    var result = await httpClient.PostAsync(url, prospectContent);
                     if (result.IsSuccessStatusCode)
                     {
                         var req = result.Content;
@@ -260,9 +240,7 @@ namespace PririNia
 
                     var prospectContent = new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(contact), Encoding.UTF8, "application/json");
                     string contents = null;
-                    System.Net.Http.HttpResponseMessage result = null;
-
-                    result = await httpClient.PostAsync(url, prospectContent);
+                    var result = await httpClient.PostAsync(url, prospectContent);
                     if (result.IsSuccessStatusCode)
                     {
                         var req = result.Content;
@@ -283,9 +261,7 @@ namespace PririNia
         {
             try
             {
-                var result = await WScontroller_.GetJson(UrlManager.UrlAbonnement());
-
-                return result;
+                return await WScontroller_.GetJson(UrlManager.UrlAbonnement());
             }
             catch (Exception e)
             {

@@ -56,8 +56,7 @@ namespace PririNia
             try
             {
                 // FirstAsync throws on an empty table; that case is returned as null.
-                var l = await database.Table<ListeAbonnement>().FirstAsync();
-                return l;
+                return await database.Table<ListeAbonnement>().FirstAsync();
             }
             catch
             {
@@ -199,8 +198,7 @@ namespace PririNia
         {
             try
             {
-                var test = await database.Table<_Login>().CountAsync();
-                return test;
+                return await database.Table<_Login>().CountAsync();
             }
             catch
             {

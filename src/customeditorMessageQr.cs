@@ -9,7 +9,6 @@ namespace PririNia
         public Color BorderColor;
         public customeditorMessageQr()
         {
-            BorderColor = new Color();
             BorderColor = codeColeur.darkGray;
         }
     }

@@ -13,7 +13,6 @@ namespace PririNia
             // Wraps the raw array under "_Actualites" so it deserializes into ListActualites.
             // Json.NET accepts the single quotes.
             actus = "{'_Actualites':" + actus + "}";
-            actus.Contains("Erreur_connexion");
             ListActualites aa = WScontroller_.DeserializeActus(actus);
             await App.Database.saveinsertAllActusAsync(aa);
 		}
