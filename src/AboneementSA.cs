@@ -19,11 +19,11 @@ namespace PririNia
 			try
 			{
 				RecupererFluxDonneesBDL getDataBdl = new RecupererFluxDonneesBDL();
-				string actus = await getDataBdl.getAbonnement();
-				Abonnements aa = WScontroller_.DeserializeAbonnements(actus);
+				string abonnements = await getDataBdl.getAbonnement();
+				Abonnements listAbonnements = WScontroller_.DeserializeAbonnements(abonnements);
 				bool notfirst = true;
                
-				foreach (var item in aa.liste_abonnement)
+				foreach (var item in listAbonnements.liste_abonnement)
 				{
 					// notfirst becomes false after the first save, so later items are skipped.
 					if (notfirst)

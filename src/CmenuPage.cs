@@ -28,22 +28,22 @@ namespace PririNia
                 };
                 recupDonneeWeb.Navigating += (sender, e) =>
                 {
-                    string htmlWebView = e.Url;
-                    if (htmlWebView.Contains("action=logout") && !logoutUser)
+                    string urlWebView = e.Url;
+                    if (urlWebView.Contains("action=logout") && !logoutUser)
                     {
                         logoutUser = true;
                     }
                     // Expects "msgurl=" followed by at least four "&"-separated values: message
                     // url, message count, notification count, profile url. Fewer values throw
                     // IndexOutOfRange.
-                    if (htmlWebView.Contains("msgurl="))
+                    if (urlWebView.Contains("msgurl="))
                     {
-                        var urlData1 = Regex.Split(htmlWebView, "msgurl=");
-                        urlData1 = Regex.Split(urlData1[1], "&");
-                        ControllerPage.mainPage.urlmsg = urlData1[0];
-                        ControllerPage.mainPage.nbrmsg = urlData1[1];
-                        ControllerPage.mainPage.nbrnotif = urlData1[2];
-                        ControllerPage.mainPage.urlProfil = urlData1[3];
+                        var urlData = Regex.Split(urlWebView, "msgurl=");
+                        urlData = Regex.Split(urlData[1], "&");
+                        ControllerPage.mainPage.urlmsg = urlData[0];
+                        ControllerPage.mainPage.nbrmsg = urlData[1];
+                        ControllerPage.mainPage.nbrnotif = urlData[2];
+                        ControllerPage.mainPage.urlProfil = urlData[3];
                     }
 
                 };

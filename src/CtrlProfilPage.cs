@@ -38,8 +38,8 @@ namespace PririNia
 			};
 			webViewDetaillePage.Navigating += async (sender, e) => {
 
-				string logoutUrl = e.Url;
-				if (logoutUrl.Contains("abonnement") || logoutUrl.Contains("subscription"))
+				string urlNavigation = e.Url;
+				if (urlNavigation.Contains("abonnement") || urlNavigation.Contains("subscription"))
 				{
 					// Subscription links are cancelled in the web view and opened as the native
 					// subscription page instead.
@@ -47,11 +47,11 @@ namespace PririNia
 					await sablier.Close();
 					await ControllerPage.mainPage.changePageDetaille(new CtrlAbonnementPage());
 				}
-				else if (logoutUrl.Contains("action=logout") && (!logoutUser))
+				else if (urlNavigation.Contains("action=logout") && (!logoutUser))
 				{
 					logoutUser = true;
 					await sablier.Show_LOGIN();
-				}else if(logoutUrl.Contains("paypal.com"))
+				}else if(urlNavigation.Contains("paypal.com"))
 				{
 					await sablier.Show_LOGIN();
 					// PayPal links open in the external browser. The web view navigation itself is

@@ -25,8 +25,8 @@ namespace PririNia
             // Clears the selection immediately so the same row can be tapped again.
             listTous.ItemSelected += (sender, e) =>
             {
-                var Selecteditem = sender as ListView;
-                Selecteditem.SelectedItem = null;
+                var listView = sender as ListView;
+                listView.SelectedItem = null;
             };
             listTous.ItemAppearing += async (sender, e) =>
             {

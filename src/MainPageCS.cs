@@ -63,13 +63,13 @@ namespace PririNia
 
             #region evenements de CmenuPage
 
-            TapGestureRecognizer gv_colon = new TapGestureRecognizer();
-            gv_colon.Tapped += async (object sender, EventArgs e) =>
+            TapGestureRecognizer gv_Profil = new TapGestureRecognizer();
+            gv_Profil.Tapped += async (object sender, EventArgs e) =>
             {
                 IsPresented = false;
                 await changePageDetaille(new CtrlProfilPage());
             };
-            this.MenuPage.btnProfil.GestureRecognizers.Add(gv_colon);
+            this.MenuPage.btnProfil.GestureRecognizers.Add(gv_Profil);
 
 
             TapGestureRecognizer gv_Accueil = new TapGestureRecognizer();

@@ -26,11 +26,11 @@ namespace PririNia
                 {
                     // Awaits the request, so the calling thread stays free; a fresh HttpClient is
                     // made and disposed for each call.
-                    var json1 = await httpClient.GetAsync(new Uri(url));
+                    var reponse = await httpClient.GetAsync(new Uri(url));
                     string json = null;
-                    if (json1.IsSuccessStatusCode)
+                    if (reponse.IsSuccessStatusCode)
                     {
-                        json = await json1.Content.ReadAsStringAsync();
+                        json = await reponse.Content.ReadAsStringAsync();
 
 
                     }
@@ -55,12 +55,12 @@ namespace PririNia
             {
                 using (var httpClient = new HttpClient())
                 {
-                    var json1 = await httpClient.GetAsync(new Uri(UrlManager.urlConnected()));
+                    var reponse = await httpClient.GetAsync(new Uri(UrlManager.urlConnected()));
 
-                    if (json1.IsSuccessStatusCode)
+                    if (reponse.IsSuccessStatusCode)
                     {
 
-                        var json = await json1.Content.ReadAsStringAsync();
+                        var json = await reponse.Content.ReadAsStringAsync();
                     }
                     return true;
 

@@ -13,8 +13,8 @@ namespace PririNia
             // Wraps the raw array under "_Actualites" so it deserializes into ListActualites.
             // Json.NET accepts the single quotes.
             actus = "{'_Actualites':" + actus + "}";
-            ListActualites aa = WScontroller_.DeserializeActus(actus);
-            await App.Database.saveinsertAllActusAsync(aa);
+            ListActualites listActus = WScontroller_.DeserializeActus(actus);
+            await App.Database.saveinsertAllActusAsync(listActus);
 		}
        
            
@@ -28,10 +28,10 @@ namespace PririNia
 		public async Task<List<_Article>> getlistArticles()
 		{
                 RecupererFluxDonneesBDL getDataBdl = new RecupererFluxDonneesBDL();
-                string actus = await getDataBdl.getArticles();
+                string articles = await getDataBdl.getArticles();
                 // Same wrapping, under "_Articles", to fit ListArticles.
-                actus = "{'_Articles':" + actus + "}";
-                return WScontroller_.DeserializeArticles(actus)._Articles;
+                articles = "{'_Articles':" + articles + "}";
+                return WScontroller_.DeserializeArticles(articles)._Articles;
 
 		}
 		/// <summary>
@@ -41,10 +41,10 @@ namespace PririNia
 		{
 
             RecupererFluxDonneesBDL getDataBdl = new RecupererFluxDonneesBDL();
-            string actus = await getDataBdl.getArticles();
-            actus = "{'_Articles':" + actus + "}";
-            ListArticles aa = WScontroller_.DeserializeArticles(actus);
-            await App.Database.saveArticleALlCoachAsync(aa);
+            string articles = await getDataBdl.getArticles();
+            articles = "{'_Articles':" + articles + "}";
+            ListArticles listArticles = WScontroller_.DeserializeArticles(articles);
+            await App.Database.saveArticleALlCoachAsync(listArticles);
 		}
     }
 }
