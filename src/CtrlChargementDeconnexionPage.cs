@@ -8,13 +8,11 @@ namespace PririNia
         public CtrlChargementDeconnexionPage()
         {
 
-            var urlCoach = UrlManager.urlDeconnectionAuto();
-
             this.webviewDeconnexion = new WebView()
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.FillAndExpand,
-                Source = urlCoach
+                Source = UrlManager.urlDeconnectionAuto()
             };
             bool logoutUser = false;
             webviewDeconnexion.Navigated += async (object sender, WebNavigatedEventArgs e) =>
@@ -28,8 +26,6 @@ namespace PririNia
             };
             webviewDeconnexion.Navigating += (sender, e) =>
             {
-                var url = e.Url;
-
                 logoutUser = true;
             };
             this.webStackLayout.Children.Add(this.webviewDeconnexion);

@@ -18,8 +18,7 @@ namespace PririNia
 			await sablier.Show ();
 
 			
-				var resarticle = await articlesSa.getlistArticles();
-			ControllerPage.mainPage.liste_modelArtlcles = resarticle;
+			ControllerPage.mainPage.liste_modelArtlcles = await articlesSa.getlistArticles();
 
 				await IncludeSyncroBDD.UpdateBDD();
 				await App.navigationPageHome.PopAsync (true);

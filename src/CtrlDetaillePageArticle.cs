@@ -47,9 +47,7 @@ namespace PririNia
             labelTap2.Tapped += async (sender, e) =>
             {
                 CtrlNotificationPage notifPage = new CtrlNotificationPage();
-                var data = notifPage.listViewNotif;
-                var t = await App.Database.listeNotifAsync();
-                data.ItemsSource = t;
+                notifPage.listViewNotif.ItemsSource = await App.Database.listeNotifAsync();
 
                 if (Device.RuntimePlatform == Device.Android)
                 {

@@ -87,8 +87,7 @@ namespace PririNia
 						App.navigationPage.Navigation.RemovePage(this);
 
 
-						    var identificationCoach = App.webLogoutDroid;
-						    identificationCoach.Source = await UrlManager.urlConnectionAuto();
+						    App.webLogoutDroid.Source = await UrlManager.urlConnectionAuto();
 
 						
 						await App.navigationPage.PushAsync(new MainPageCS());

@@ -44,12 +44,10 @@ namespace PririNia
 		public async Task notifLue()
 		{
 			var listnotif = await  App.Database.listeNotifAsync();
-			List<_Notification> newlistNotif = new List<_Notification> ();
 			foreach(var notif in listnotif)
 			{
 				notif.status = true;
 				await App.Database.updateNotifAsync (notif);
-				newlistNotif.Add (notif);
 			}
 
 
