@@ -89,7 +89,7 @@ namespace PririNia
                 );
 
             //Login
-            var customSourceOBJ1 = new StackLayout
+            var contenuLogin = new StackLayout
             {
                 Orientation = StackOrientation.Vertical,
                 Margin = new Thickness(0, 0, 0, 0),
@@ -108,7 +108,7 @@ namespace PririNia
             scrollBody = new ScrollView
             {
                 Orientation = ScrollOrientation.Vertical,
-                Content = customSourceOBJ1,
+                Content = contenuLogin,
                 BackgroundColor = codeColeur.blanc,
                 VerticalOptions  = LayoutOptions.Start
 
