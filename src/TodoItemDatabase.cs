@@ -37,8 +37,9 @@ namespace PririNia
 
         /// <summary>
         /// The save methods try an insert first and fall back to an update by primary key when the
-        /// insert throws, for example on a duplicate key; the list saves fall back to an insert
-        /// that replaces the stored rows, so the new ones are kept too.
+        /// insert throws, for example on a duplicate key; the category, notification and news
+        /// list saves fall back to an insert that replaces the stored rows, so the new ones are
+        /// kept too.
         /// </summary>
         public async Task<int> saveAbonnementAsync(ListeAbonnement newAbonnement)
         {
